@@ -748,15 +748,14 @@ public class MainMenu : MonoBehaviour
         }
     }
     /// <summary>
-    /// Floating-point steps of 0.01 rarely land on exactly 0, so alpha can keep stepping below
-    /// zero.
+    /// Steps alpha down by 0.01 and stops at zero.
     /// </summary>
     void FadeOut(GUITexture image)
     {
         if (image.color.a != 0)
         {
             Color temp = image.color;
-            temp.a -= 0.01f;
+            temp.a = Mathf.Max(0, temp.a - 0.01f);
             image.color = temp;
         }
     }
