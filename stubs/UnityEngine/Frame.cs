@@ -34,6 +34,7 @@ namespace UnityEngine
                 Kill(go);
             Doomed.Clear();
             waiting.Clear();
+            Drawn.Clear();
             PendingLevel = -1;
             Time.gameTime = Time.realTime = 0;
             Time.timeScale = 1;
