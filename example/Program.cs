@@ -59,7 +59,7 @@ public static class Program
                 GameObject wall = GameObject.Find("Wall");
                 GameObject stone = GameObject.Find("Stone");
                 if (wall && stone)
-                    wall.GetComponent<MaterialTypeObject>().SendMessage("OnCollisionEnter",
+                    Frame.Collide(wall,
                         new Collision(stone, new Vector3(float.Parse(arg, CultureInfo.InvariantCulture), 0, 0), wall.transform.position));
                 break;
             case "show":

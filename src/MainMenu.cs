@@ -564,7 +564,7 @@ public class MainMenu : MonoBehaviour
                 }
             }
 
-            if (Input.GetMouseButtonDown(0) && lastTooltip != string.Empty)
+            if (Event.current.type == EventType.repaint && Input.GetMouseButtonDown(0) && lastTooltip != string.Empty)
             {
                 PlaySound(ClickClip);
             }
@@ -572,11 +572,12 @@ public class MainMenu : MonoBehaviour
         }
         
         
-        // Each GUI pass advances the splash timer and fades by 0.01 alpha. The splash timing
-        // therefore depends on how often OnGUI is called, not only on real time.
+        // Each GUI pass fades by 0.01 alpha; the splash timer advances once a frame, on repaint,
+        // so the splash delay is in real game time.
         if (isMainMenu)
         {
-            splashTimer += Time.deltaTime;
+            if (Event.current.type == EventType.repaint)
+                splashTimer += Time.deltaTime;
             if (currSplashState == (int)splashState.dpIN)
             {
                 FadeIn(splashArray[0]);

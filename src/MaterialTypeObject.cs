@@ -41,7 +41,7 @@ public class MaterialTypeObject : MonoBehaviour
 	}
 	void OnCollisionEnter(Collision col)
 	{
-        if (!AllowContactSounds)
+        if (!AllowContactSounds || !mContactManager)
             return;
 		GameObject otherObject = col.gameObject;
 		

@@ -94,6 +94,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Delivers a collision to each behaviour of the object, disabled ones too, as Unity does.</summary>
+        public static void Collide(GameObject go, Collision collision)
+        {
+            foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>())
+                b.Call("OnCollisionEnter", collision);
+        }
+
         internal static void Load(int index)
         {
             Console.WriteLine("Loaded level " + index + " " + levels[index].Name);
