@@ -52,7 +52,7 @@ public class MainMenu : MonoBehaviour
     public int widthOptions;
     public int widthCredits;
     public int widthQuit;
-    int calibButtonWdith;
+    int calibButtonWidth;
     public int buttonHeight;
     public int widthOffset;
     public int heightOffset;
@@ -358,10 +358,10 @@ public class MainMenu : MonoBehaviour
                     // RotateValToCalib.
                     if (isCalibrate)
                     {
-                        if (GUI.Button(new Rect((Screen.width / 2) + calibOffSet, (Screen.height / 2) + 95, calibButtonWdith, 43), new GUIContent(calibButton, "hover"), "button"))
+                        if (GUI.Button(new Rect((Screen.width / 2) + calibOffSet, (Screen.height / 2) + 95, calibButtonWidth, 43), new GUIContent(calibButton, "hover"), "button"))
                         {
                             resetAll();
-                            calibButtonWdith = 250;
+                            calibButtonWidth = 250;
                             calibOffSet = 110;
                             isCalibrate = true;
                             calibButton = "RESTART CALIBRATION";
@@ -381,7 +381,7 @@ public class MainMenu : MonoBehaviour
                     else
                     {   
                         resetAll();
-                        calibButtonWdith = 230;
+                        calibButtonWidth = 230;
                         calibOffSet = 130;
                         calibButton = "START CALIBRATION";
                         isCalibrate = true;
