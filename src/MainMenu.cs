@@ -4,7 +4,7 @@ public class MainMenu : MonoBehaviour
 {
     /// <summary>
     /// Values are compared against currSplashState as ints, so their order matters: nextSplashState
-    /// steps through them by incrementing, and pauseIn (5) is set directly in Start for the pause
+    /// steps through them by incrementing, and pauseIn is set directly in Start for the pause
     /// menu.
     /// </summary>
     private enum splashState
@@ -18,8 +18,7 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Quit, Restart, ToMain and ToGame are 0 to 3; ConfirmationDialog takes the int, and the
-    /// restart button passes the literal 1, which must stay equal to Restart.
+    /// Quit, Restart, ToMain and ToGame are 0 to 3; ConfirmationDialog takes the int.
     /// </summary>
     private enum confirmationChoice
     {
@@ -153,7 +152,7 @@ public class MainMenu : MonoBehaviour
             print("Paused");
 
             SetZero(blackOverlay);
-            currSplashState = 5;
+            currSplashState = (int)splashState.pauseIn;
 
             CalibrateMic calibMic = this.GetComponentInChildren<CalibrateMic>();
             calibMic.mPlayer = GameObject.Find("_GamePlayer");
@@ -333,7 +332,7 @@ public class MainMenu : MonoBehaviour
 
                     if (isRestart)
                     {
-                        ConfirmationDialog(1);
+                        ConfirmationDialog((int)confirmationChoice.Restart);
                     
                     }
                     else
@@ -411,7 +410,7 @@ public class MainMenu : MonoBehaviour
                     // Logs are laid out two per row at 102 px horizontal and 104 px vertical
                     // spacing. Index 5, for example, goes to column 1, row 2. Only unlocked logs
                     // get a button.
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < numberLogs; i++)
                     {
 						if(toggleLogText[i])
 						{
@@ -434,9 +433,9 @@ public class MainMenu : MonoBehaviour
 				}else{
                     resetAll();
                     isAudioLogs = true;
-                    // Id 8 is one past the last log index; it is passed when the panel opens, and
-                    // -1 is passed on reset.
-                    ActivateLog(8);
+                    // numberLogs is one past the last log index; it is passed when the panel opens,
+                    // and -1 is passed on reset.
+                    ActivateLog(numberLogs);
 				}
 			}
 			if(GUI.Toggle(new Rect(Screen.width - widthHowTo - widthOffset, Screen.height - heightOffset + 90 + webHeight, widthHowTo, buttonHeight), isHowToPlay, new GUIContent("HOW TO PLAY", "hover"), "button")){
