@@ -184,7 +184,7 @@ public class MainMenu : MonoBehaviour
         for (int i = 0; i < numberLogs; i++)
         {
             string logVarName = "logUnlock"+i;
-                toggleLogText[i] = PlayerPrefs.GetInt(logVarName) > 0 ? true : false;
+                toggleLogText[i] = PlayerPrefs.GetInt(logVarName) > 0;
             audioLogState[i] = false;
         }
         // Seeding from the current tooltip keeps the first repaint from playing a hover sound.
@@ -255,8 +255,7 @@ public class MainMenu : MonoBehaviour
         {
             for (int i = 0; i < imgArray.Length; i++)
             {
-                GUITexture img = imgArray[i];
-                SetZero(img);
+                SetZero(imgArray[i]);
             }
             if (!isAudioLogs)
             {
