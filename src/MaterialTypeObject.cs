@@ -61,14 +61,14 @@ public class MaterialTypeObject : MonoBehaviour
         float loudnessMul = thrownObject.LoudnessMultiplier * ContactVolume;        
 		float collisionVelocity = col.relativeVelocity.magnitude;
 		// Velocity is clamped, so the ratio stays at or below 1. For example, with velocity 15,
-		// maximum 10 and loudnessMul 0.25, the ratio is 1 and range is 0.25. A maximum of 0 would
+		// maximum 10 and loudnessMul 0.25, the ratio is 1 and volume is 0.25. A maximum of 0 would
 		// divide by zero.
 		if(collisionVelocity > thrownObjVelocityMax)
 		{
 			collisionVelocity = thrownObjVelocityMax;
 		}
-		float range = (collisionVelocity/thrownObjVelocityMax) * loudnessMul;
-		mContactManager.PlaySoundOfTypeAtPos (col.contacts[0].point, ObjectMaterial, range, rangeOfSound); 
+		float volume = (collisionVelocity/thrownObjVelocityMax) * loudnessMul;
+		mContactManager.PlaySoundOfTypeAtPos (col.contacts[0].point, ObjectMaterial, volume, rangeOfSound); 
     }
 	public MaterialType GetObjectMaterial()
 	{
